@@ -1,0 +1,152 @@
+using System;
+using System.Security.Cryptography;
+using System.Text;
+using Microsoft.EntityFrameworkCore.Migrations;
+using SqlKata.Compilers;
+using SqlKata.Execution;
+
+#nullable disable
+
+namespace Migrations.SqlServer.Data.Migrations
+{
+    /// <inheritdoc />
+    public partial class BackfillCodeInDriver : Migration
+    {
+        private static string Slug(string input) => input.ToLowerInvariant().Replace(" ", "-");
+
+        /// <summary>
+        /// Takes the lowercased first letter of each word split on spaces and hyphens, so "Mary-Ann
+        /// Lee" gives "mal".
+        /// </summary>
+        private static string Initials(string fullName)
+        {
+            var sb = new StringBuilder();
+            foreach (var part in fullName.Trim().Split(new[] { ' ', '-' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                sb.Append(char.ToLowerInvariant(part[0]));
+            }
+
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Takes the first two non-space characters across the name's words, lowercased, so "Ann
+        /// Lee" gives "an" and "A Lee" gives "al".
+        /// </summary>
+        private static string Short(string fullName)
+        {
+            var sb = new StringBuilder();
+            int count = 0;
+            foreach (var part in fullName.Trim().Split(new[] { ' ', '-' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                foreach (var ch in part)
+                {
+                    if (!char.IsWhiteSpace(ch))
+                    {
+                        sb.Append(char.ToLowerInvariant(ch));
+                        count++;
+                        if (count == 2)
+                        {
+                            break;
+                        }
+                    }
+                }
+
+                if (count == 2)
+                {
+                    break;
+                }
+            }
+
+            var code = sb.ToString();
+            // A single-character name such as "A" becomes "ax" and an empty name becomes "xx", so
+            // the result is always exactly two characters.
+            if (code.Length < 2)
+            {
+                var fallback = Initials(fullName).Replace(" ", "") + "xx"; // pad if needed
+                code = fallback.Length >= 2 ? fallback.Substring(0, 2) : (code + "xx").Substring(0, 2);
+            }
+
+            return code;
+        }
+
+        /// <summary>
+        /// Returns the first two bytes of the MD5 digest as four lowercase hex characters. The same
+        /// name always gives the same suffix.
+        /// </summary>
+        private static string Hash4(string slug)
+        {
+            var bytes = Encoding.UTF8.GetBytes(slug.ToLowerInvariant());
+            MD5 md5 = System.Security.Cryptography.MD5.Create();
+            var hash = md5.ComputeHash(bytes);
+
+            // take first 4 hex chars
+            return string.Concat(hash[0].ToString("x2"), hash[1].ToString("x2")).Substring(0, 4);
+        }
+
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // The column is nullable so existing rows can be added before the backfill gives them
+            // a code.
+            migrationBuilder.AddColumn<string>(
+                name: "Code",
+                table: "Driver",
+                type: "nvarchar(20)",
+                maxLength: 20,
+                nullable: true);
+
+            var connection = migrationBuilder.ActiveProvider // EF SQL connection
+                                             .AsSqlConnection();
+
+            var db = new QueryFactory(connection, new SqlServerCompiler());
+
+            // 1) Backfill Driver.Code
+            {
+                var reader = db.Query("Driver")
+                               .Select("Id", "FullName", "Code")
+                               .Get();
+
+                foreach (var row in reader)
+                {
+                    var id = (int)row.Id;
+                    var fullName = row.FullName as string ?? string.Empty;
+                    var existingCode = row.Code as string;
+
+                    // Rows that already have a code are left untouched.
+                    if (!string.IsNullOrWhiteSpace(existingCode))
+                    {
+                        continue;
+                    }
+
+                    var slug = Slug(fullName);
+                    var code = Short(fullName);
+                    var collided = false;
+
+                    // Collision check: exists any with same Code?
+                    var exists = db.Query("Driver").Where("Code", code).Count<int>();
+                    collided = exists > 0;
+
+                    if (collided)
+                    {
+                        // A suffixed code is six characters, e.g. "an" plus four hex characters,
+                        // which stays within the 20-character column.
+                        code = code + Hash4(slug);
+                    }
+
+                    db.Query("Driver")
+                      .Where("Id", id)
+                      .Update(new { Code = code });
+                }
+            }
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "Code",
+                table: "Driver");
+        }
+    }
+}
