@@ -10,5 +10,31 @@ namespace Migrations.SqlServer.Data.Migrations
     [Migration("20250414125947_FixCodeUniqueIndexInTerminalType")]
     public partial class FixCodeUniqueIndexInTerminalType : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropIndex(
+                name: "IX_TerminalType_Code",
+                table: "TerminalType");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalType_Code",
+                table: "TerminalType",
+                column: "Code",
+                unique: true);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropIndex(
+                name: "IX_TerminalType_Code",
+                table: "TerminalType");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalType_Code",
+                table: "TerminalType",
+                column: "Code");
+        }
     }
 }

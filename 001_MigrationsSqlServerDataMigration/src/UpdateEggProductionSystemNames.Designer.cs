@@ -1,0 +1,19 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Shared.Data.DbContexts;
+
+#nullable disable
+
+namespace Migrations.SqlServer.Data.Migrations
+{
+    [DbContext(typeof(AppDbContext))]
+    [Migration("20251120000002_UpdateEggProductionSystemNames")]
+    partial class UpdateEggProductionSystemNames
+    {
+        /// <inheritdoc />
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+        }
+    }
+}
