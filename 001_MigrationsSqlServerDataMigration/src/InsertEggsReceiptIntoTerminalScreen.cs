@@ -38,6 +38,24 @@ public partial class InsertEggsReceiptIntoTerminalScreen : Migration
                 "IsInSidebarMenu",
                 "LinkTo",
             },
+            new[]
+            {
+                "nvarchar(450)",
+                "datetimeoffset",
+                "datetimeoffset",
+                "bit",
+                "nvarchar(max)",
+                "nvarchar(max)",
+                "nvarchar(max)",
+                "int",
+                "bit",
+                "nvarchar(max)",
+                "nvarchar(max)",
+                "nvarchar(max)",
+                "nvarchar(max)",
+                "bit",
+                "nvarchar(max)",
+            },
             new object[,]
             {
                 {
@@ -70,10 +88,12 @@ public partial class InsertEggsReceiptIntoTerminalScreen : Migration
         // of that row stay as they are.
         migrationBuilder.UpdateData(
             "Menus",
-            keyColumn: "Id",
-            keyValue: "df70c3bf-5094-40cf-9129-638d1738f81c",
-            column: "LinkTo",
-            value: "/master/bill/farmer-commissions"
+            keyColumns: new[] { "Id" },
+            keyColumnTypes: new[] { "nvarchar(450)" },
+            keyValues: new object[] { "df70c3bf-5094-40cf-9129-638d1738f81c" },
+            columns: new[] { "LinkTo" },
+            columnTypes: new[] { "nvarchar(max)" },
+            values: new object[] { "/master/bill/farmer-commissions" }
         );
     }
 
@@ -85,15 +105,18 @@ public partial class InsertEggsReceiptIntoTerminalScreen : Migration
         migrationBuilder.DeleteData(
             "Menus",
             keyColumn: "Id",
+            keyColumnType: "nvarchar(450)",
             keyValue: "1def88e7-7d29-46dd-916d-9a53ec96427b"
         );
 
         migrationBuilder.UpdateData(
             "Menus",
-            keyColumn: "Id",
-            keyValue: "df70c3bf-5094-40cf-9129-638d1738f81c",
-            column: "LinkTo",
-            value: "/master/bill/farmer-commissions"
+            keyColumns: new[] { "Id" },
+            keyColumnTypes: new[] { "nvarchar(450)" },
+            keyValues: new object[] { "df70c3bf-5094-40cf-9129-638d1738f81c" },
+            columns: new[] { "LinkTo" },
+            columnTypes: new[] { "nvarchar(max)" },
+            values: new object[] { "/master/bill/farmer-commissions" }
         );
     }
 }

@@ -14,6 +14,28 @@ public class DataMigrationTests
     }
 
     [Fact]
+    public void InsertEggsReceiptIntoTerminalScreenAddsMenuAndRevertRemovesOnlyIt()
+    {
+        using var db = new StandInDatabase();
+        db.Migrate("InsertEggsReceiptIntoTerminalScreen");
+        Assert.Equal(
+            new[] { "eggs-receipt-dashboard|eggs-receipt-dashboard|Created from edit grn entry terminal screen page|19|1|1|0|5559fdc6d7b94f6aa943c15050beef46|USR001|USR001|cleaning_services|/transactions/eggs-receipt/dashboard" },
+            db.Rows("SELECT MenuCode, MenuName, Remarks, Seq, IsActive, ShowInMainMenu, IsInSidebarMenu, SyncId, CreatedBy, ModifiedBy, IconName, LinkTo FROM Menus WHERE Id = '1def88e7-7d29-46dd-916d-9a53ec96427b'"));
+        var expected = new DateTimeOffset(new DateTime(2025, 4, 16, 10, 9, 32, 657).AddTicks(4990), TimeSpan.Zero);
+        foreach (var stamp in db.Rows("SELECT CreatedOn || '|' || ModifiedOn FROM Menus WHERE Id = '1def88e7-7d29-46dd-916d-9a53ec96427b'").Single().Split('|'))
+        {
+            var parsed = DateTimeOffset.Parse(stamp);
+            Assert.Equal(expected, parsed);
+            Assert.Equal(TimeSpan.Zero, parsed.Offset);
+        }
+
+        Assert.Equal(new[] { "/master/bill/farmer-commissions" }, db.Rows("SELECT LinkTo FROM Menus WHERE Id = 'df70c3bf-5094-40cf-9129-638d1738f81c'"));
+
+        db.Migrate("FixEggGradeCodeSeeds");
+        Assert.Equal(new[] { "df70c3bf-5094-40cf-9129-638d1738f81c" }, db.Rows("SELECT Id FROM Menus"));
+    }
+
+    [Fact]
     public void BackfillDocumentStatusChangesAddsMissingChangesAndRevertRemovesOnlyThose()
     {
         using var db = new StandInDatabase();
