@@ -87,19 +87,15 @@ namespace Migrations.SqlServer.Data.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // The column is nullable so existing rows can be added before the backfill gives them
-            // a code.
-            migrationBuilder.AddColumn<string>(
-                name: "Code",
-                table: "Driver",
-                type: "nvarchar(20)",
-                maxLength: 20,
-                nullable: true);
-
             var connection = migrationBuilder.ActiveProvider // EF SQL connection
                                              .AsSqlConnection();
 
             var db = new QueryFactory(connection, new SqlServerCompiler());
+
+            // The column is nullable so existing rows can be added before the backfill gives them
+            // a code. EF runs the migration's operations only after Up returns, so the column is
+            // added here, on the same connection as the backfill that reads it.
+            db.Statement("ALTER TABLE Driver ADD Code nvarchar(20) NULL");
 
             // 1) Backfill Driver.Code
             {

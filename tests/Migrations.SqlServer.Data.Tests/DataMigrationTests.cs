@@ -36,6 +36,20 @@ public class DataMigrationTests
     }
 
     [Fact]
+    public void BackfillCodeInDriverGivesExistingDriversCodesAndRevertDropsTheColumn()
+    {
+        using var db = new StandInDatabase();
+        db.Migrate("MigrateCustomerAddressFieldsToCustomerAddressTable");
+        db.Execute("INSERT INTO Driver (FullName) VALUES ('Ann Lee'), ('Anna Smith'), ('A'), (''), ('Mary-Ann Lee')");
+
+        db.Migrate();
+        Assert.Equal(new[] { "an", "an21c2", "ax", "xx", "ma" }, db.Rows("SELECT Code FROM Driver ORDER BY Id"));
+
+        db.Migrate("MigrateCustomerAddressFieldsToCustomerAddressTable");
+        Assert.Equal(new[] { "Id", "FullName" }, db.Columns("Driver"));
+    }
+
+    [Fact]
     public void BackfillDocumentStatusChangesAddsMissingChangesAndRevertRemovesOnlyThose()
     {
         using var db = new StandInDatabase();
