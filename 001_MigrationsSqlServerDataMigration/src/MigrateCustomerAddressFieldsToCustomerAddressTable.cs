@@ -48,13 +48,39 @@ namespace Migrations.SqlServer.Data.Migrations
                 type: "nvarchar(max)",
                 nullable: true);
 
-            // This Up has no matching Down here, so rolling this step back does not drop these
-            // columns.
             migrationBuilder.AddColumn<string>(
                 name: "ShippingAddressStart",
                 table: "CustomerAddress",
                 type: "nvarchar(max)",
                 nullable: true);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "BillingAddress",
+                table: "CustomerAddress");
+
+            migrationBuilder.DropColumn(
+                name: "BillingAddressEnd",
+                table: "CustomerAddress");
+
+            migrationBuilder.DropColumn(
+                name: "BillingAddressStart",
+                table: "CustomerAddress");
+
+            migrationBuilder.DropColumn(
+                name: "ShippingAddress",
+                table: "CustomerAddress");
+
+            migrationBuilder.DropColumn(
+                name: "ShippingAddressEnd",
+                table: "CustomerAddress");
+
+            migrationBuilder.DropColumn(
+                name: "ShippingAddressStart",
+                table: "CustomerAddress");
         }
     }
 }

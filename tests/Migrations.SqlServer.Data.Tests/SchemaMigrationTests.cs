@@ -65,4 +65,21 @@ public class SchemaMigrationTests
         db.Migrate("MakeStockMovementTypeNonNullableInPackagingMaterialAllocation");
         Assert.Empty(db.Rows("SELECT name FROM sqlite_master WHERE name = 'PackSpecWarehouse'"));
     }
+
+    [Fact]
+    public void CustomerAddressColumnsAreAddedNullableAndDroppedOnRevert()
+    {
+        var added = new[] { "BillingAddress", "BillingAddressEnd", "BillingAddressStart", "ShippingAddress", "ShippingAddressEnd", "ShippingAddressStart" };
+        using var db = new StandInDatabase();
+        db.Migrate("PackSpecWarehouses");
+        db.Execute("INSERT INTO CustomerAddress (CustomerId) VALUES (7)");
+
+        db.Migrate();
+        Assert.Equal(added, db.Rows("SELECT name FROM pragma_table_info('CustomerAddress') WHERE \"notnull\" = 0 AND name LIKE '%Address%' ORDER BY name"));
+        Assert.Equal(new[] { "1|7||||||" }, db.Rows("SELECT Id, CustomerId, " + string.Join(", ", added) + " FROM CustomerAddress"));
+
+        db.Migrate("PackSpecWarehouses");
+        Assert.Equal(new[] { "Id", "CustomerId" }, db.Columns("CustomerAddress"));
+        Assert.Equal(new[] { "1|7" }, db.Rows("SELECT Id, CustomerId FROM CustomerAddress"));
+    }
 }
