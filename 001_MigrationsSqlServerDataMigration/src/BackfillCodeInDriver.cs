@@ -77,7 +77,7 @@ namespace Migrations.SqlServer.Data.Migrations
         private static string Hash4(string slug)
         {
             var bytes = Encoding.UTF8.GetBytes(slug.ToLowerInvariant());
-            MD5 md5 = System.Security.Cryptography.MD5.Create();
+            using MD5 md5 = System.Security.Cryptography.MD5.Create();
             var hash = md5.ComputeHash(bytes);
 
             // take first 4 hex chars
@@ -126,8 +126,15 @@ namespace Migrations.SqlServer.Data.Migrations
                     if (collided)
                     {
                         // A suffixed code is six characters, e.g. "an" plus four hex characters,
-                        // which stays within the 20-character column.
-                        code = code + Hash4(slug);
+                        // which stays within the 20-character column. Where a driver of the same
+                        // name already holds that code, the slug is hashed with a counter instead.
+                        var suffixed = code + Hash4(slug);
+                        for (var n = 2; db.Query("Driver").Where("Code", suffixed).Count<int>() > 0; n++)
+                        {
+                            suffixed = code + Hash4(slug + "-" + n);
+                        }
+
+                        code = suffixed;
                     }
 
                     db.Query("Driver")

@@ -116,7 +116,7 @@ public partial class InsertEggsReceiptIntoTerminalScreen : Migration
             keyValues: new object[] { "df70c3bf-5094-40cf-9129-638d1738f81c" },
             columns: new[] { "LinkTo" },
             columnTypes: new[] { "nvarchar(max)" },
-            values: new object[] { "/master/bill/farmer-commissions" }
+            values: new object[] { "/master/farmer-commissions" }
         );
     }
 }

@@ -32,7 +32,7 @@ public class DataMigrationTests
         Assert.Equal(new[] { "/master/bill/farmer-commissions" }, db.Rows("SELECT LinkTo FROM Menus WHERE Id = 'df70c3bf-5094-40cf-9129-638d1738f81c'"));
 
         db.Migrate("FixEggGradeCodeSeeds");
-        Assert.Equal(new[] { "df70c3bf-5094-40cf-9129-638d1738f81c" }, db.Rows("SELECT Id FROM Menus"));
+        Assert.Equal(new[] { "df70c3bf-5094-40cf-9129-638d1738f81c|/master/farmer-commissions" }, db.Rows("SELECT Id, LinkTo FROM Menus"));
     }
 
     [Fact]
@@ -40,10 +40,10 @@ public class DataMigrationTests
     {
         using var db = new StandInDatabase();
         db.Migrate("MigrateCustomerAddressFieldsToCustomerAddressTable");
-        db.Execute("INSERT INTO Driver (FullName) VALUES ('Ann Lee'), ('Anna Smith'), ('A'), (''), ('Mary-Ann Lee')");
+        db.Execute("INSERT INTO Driver (FullName) VALUES ('Ann Lee'), ('Anna Smith'), ('A'), (''), ('Mary-Ann Lee'), ('Ann Lee'), ('Ann Lee')");
 
         db.Migrate();
-        Assert.Equal(new[] { "an", "an21c2", "ax", "xx", "ma" }, db.Rows("SELECT Code FROM Driver ORDER BY Id"));
+        Assert.Equal(new[] { "an", "an21c2", "ax", "xx", "ma", "an9db6", "an4dc1" }, db.Rows("SELECT Code FROM Driver ORDER BY Id"));
 
         db.Migrate("MigrateCustomerAddressFieldsToCustomerAddressTable");
         Assert.Equal(new[] { "Id", "FullName" }, db.Columns("Driver"));
