@@ -63,7 +63,7 @@ namespace Migrations.SqlServer.Data.Migrations
             // the result is always exactly two characters.
             if (code.Length < 2)
             {
-                var fallback = Initials(fullName).Replace(" ", "") + "xx"; // pad if needed
+                var fallback = Initials(fullName) + "xx"; // pad if needed
                 code = fallback.Length >= 2 ? fallback.Substring(0, 2) : (code + "xx").Substring(0, 2);
             }
 
@@ -77,18 +77,17 @@ namespace Migrations.SqlServer.Data.Migrations
         private static string Hash4(string slug)
         {
             var bytes = Encoding.UTF8.GetBytes(slug.ToLowerInvariant());
-            using MD5 md5 = System.Security.Cryptography.MD5.Create();
+            using MD5 md5 = MD5.Create();
             var hash = md5.ComputeHash(bytes);
 
             // take first 4 hex chars
-            return string.Concat(hash[0].ToString("x2"), hash[1].ToString("x2")).Substring(0, 4);
+            return string.Concat(hash[0].ToString("x2"), hash[1].ToString("x2"));
         }
 
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            var connection = migrationBuilder.ActiveProvider // EF SQL connection
-                                             .AsSqlConnection();
+            var connection = migrationBuilder.ActiveProvider.AsSqlConnection();
 
             var db = new QueryFactory(connection, new SqlServerCompiler());
 
@@ -97,13 +96,13 @@ namespace Migrations.SqlServer.Data.Migrations
             // added here, on the same connection as the backfill that reads it.
             db.Statement("ALTER TABLE Driver ADD Code nvarchar(20) NULL");
 
-            // 1) Backfill Driver.Code
+            // Backfill Driver.Code
             {
-                var reader = db.Query("Driver")
-                               .Select("Id", "FullName", "Code")
-                               .Get();
+                var rows = db.Query("Driver")
+                             .Select("Id", "FullName", "Code")
+                             .Get();
 
-                foreach (var row in reader)
+                foreach (var row in rows)
                 {
                     var id = (int)row.Id;
                     var fullName = row.FullName as string ?? string.Empty;
@@ -117,13 +116,9 @@ namespace Migrations.SqlServer.Data.Migrations
 
                     var slug = Slug(fullName);
                     var code = Short(fullName);
-                    var collided = false;
 
                     // Collision check: exists any with same Code?
-                    var exists = db.Query("Driver").Where("Code", code).Count<int>();
-                    collided = exists > 0;
-
-                    if (collided)
+                    if (db.Query("Driver").Where("Code", code).Count<int>() > 0)
                     {
                         // A suffixed code is six characters, e.g. "an" plus four hex characters,
                         // which stays within the 20-character column. Where a driver of the same
